@@ -213,7 +213,7 @@ namespace App语言包处理工具
             {
                 try
                 {
-                    destExcelDt.Clear();
+                    destExcelDt = new DataTable();
                     using (XlsHelper helper = new XlsHelper(fileDialog.FileName))
                     {
                         if (helper == null)
@@ -398,7 +398,7 @@ namespace App语言包处理工具
             {
                 try
                 {
-                    srcExcelDt.Clear();
+                    srcExcelDt = new DataTable();
                     comboBoxDestLangColumnName.Items.Clear();
                     using (XlsHelper helper = new XlsHelper(fileDialog.FileName))
                     {
