@@ -74,14 +74,7 @@ namespace App语言包处理工具
         {
             try
             {
-                if (File.Exists(this.fileName))
-                {
-                    this.ReadWorkbook();
-                }
-                else
-                {
-                    this.workbook = new HSSFWorkbook();
-                }
+                this.ReadWorkbook();
                 int sheetIndex = this.workbook.GetSheetIndex(sheetName);
                 if (sheetIndex >= 0)
                 {

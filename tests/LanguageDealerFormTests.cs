@@ -15,6 +15,7 @@ namespace App语言包处理工具.Tests
     /// </summary>
     public class LanguageDealerFormTests : IDisposable
     {
+        private static readonly string Demo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Demo.xls");
         private readonly LanguageDealerForm form = new LanguageDealerForm();
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
 
@@ -70,6 +71,7 @@ namespace App语言包处理工具.Tests
                 table.Rows.Add(row.Select(cell => cell ?? (object)DBNull.Value).ToArray());
             }
             string path = Path.Combine(this.dir, name);
+            File.Copy(Demo, path);
             using (XlsHelper helper = new XlsHelper(path))
             {
                 helper.DataTableToExcel(table, "语言包", true);
@@ -128,7 +130,7 @@ namespace App语言包处理工具.Tests
         [Fact]
         public void ShippedDemoWorkbookHasTheKeyColumnsAndNoRows()
         {
-            using (XlsHelper helper = new XlsHelper(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Demo.xls")))
+            using (XlsHelper helper = new XlsHelper(Demo))
             {
                 DataTable table = helper.ExcelToDataTable("语言包", true);
                 Assert.Equal(new[] { "统一字段", "安卓字段", "ios字段" }, table.Columns.Cast<DataColumn>().Select(column => column.ColumnName));
