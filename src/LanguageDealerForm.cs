@@ -53,8 +53,8 @@ namespace App语言包处理工具
                 if(Path.GetExtension(fileDialog.FileName)==".xml")
                 {
                     lineCount = this.DealWithAndroidLangSrcFile(fileDialog.FileName);
-                    // A file with no usable entries counts as a failure, so the path box stays
-                    // unset and saving refuses to run.
+                    // A file with no usable entries counts as a failure, so the path box is
+                    // cleared and saving refuses to run.
                     isSuccessed = lineCount == 0 ? false : true;
                     this.srcLangPlatform = Platform.Android;
                     // The other platform's key column is tried as a second match when the file's
@@ -81,6 +81,7 @@ namespace App语言包处理工具
                 }
                 else
                 {
+                    this.textBoxSrcLangFilePath.Text = "";
                     this.textBoxStatus.Text = "！！！ 原始语言包读取异常";
                 }
                 
@@ -163,8 +164,8 @@ namespace App语言包处理工具
                         }
                     }
                     // The value runs from '=' plus optional spaces and a quote, up to the nearest
-                    // quote followed by optional spaces and ';'.
-                    r = new Regex(@"(?<=(= *"")).*?(?=("" *;))");
+                    // quote followed by optional spaces and ';' that no backslash escapes.
+                    r = new Regex(@"(?<=(= *""))(?:\\.|[^\\])*?(?=("" *;))");
                     MatchCollection mcValue = r.Matches(lineString);
                     string value = "";
                     foreach (Match item in mcValue)
@@ -214,6 +215,7 @@ namespace App语言包处理工具
                 try
                 {
                     destExcelDt = new DataTable();
+                    this.textBoxDestExcelFilePath.Text = "";
                     using (XlsHelper helper = new XlsHelper(fileDialog.FileName))
                     {
                         if (helper == null)
@@ -568,8 +570,8 @@ namespace App语言包处理工具
             foreach (LangItem item in list)
             {
                 // Each line has the shape "key"="value"; which DealWithIOSLangSrcFile reads back.
-                // Keys and values go in as stored in the sheet.
-                sb.Append("\""+item.key+"\"=\""+item.value+"\";\r\n");
+                // Keys go in as stored in the sheet; a quote in a value gets a backslash unless it has one.
+                sb.Append("\""+item.key+"\"=\""+Regex.Replace(item.value, @"(?<!\\)""", @"\""")+"\";\r\n");
             }
 
             // This StreamWriter constructor writes UTF-8 without a byte order mark.
@@ -585,9 +587,9 @@ namespace App语言包处理工具
             sb.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<resources>\r\n\r\n");
             foreach (LangItem item in list)
             {
-                // Text goes in as stored in the sheet; DealWithAndroidLangSrcFile reads it back
+                // & and < in the text are escaped; DealWithAndroidLangSrcFile reads it back
                 // through InnerText.
-                sb.Append("    <string name=\"" + item.key + "\">" + item.value + "</string>\r\n");
+                sb.Append("    <string name=\"" + item.key + "\">" + item.value.Replace("&", "&amp;").Replace("<", "&lt;") + "</string>\r\n");
             }
             sb.Append("\r\n</resources>");
 

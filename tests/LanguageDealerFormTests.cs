@@ -79,6 +79,34 @@ namespace App语言包处理工具.Tests
             return path;
         }
 
+        /// <summary>
+        /// 像用户一样回答下一个弹出的对话框：文件对话框里输入文件名，然后点确定或打开
+        /// </summary>
+        private void AnswerNextBox(string fileName)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != this.form);
+                if (box != null)
+                {
+                    timer.Stop();
+                    if (fileName != null)
+                    {
+                        Control[] controls = box.Controls.Cast<Control>().ToArray();
+                        for (int i = 0; i < controls.Length; i++)
+                        {
+                            controls = controls.Concat(controls[i].Controls.Cast<Control>()).ToArray();
+                        }
+                        controls.OfType<ComboBox>().First(combo => combo.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                    }
+                    box.AcceptButton.PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
         private static DataTable ReadSheet(string path)
         {
             using (XlsHelper helper = new XlsHelper(path))
@@ -160,31 +188,32 @@ namespace App语言包处理工具.Tests
             Assert.Equal(before, File.ReadAllBytes(xls));
 
             this.Get<TextBox>("textBoxLangName").Text = "中文";
-            Timer timer = new Timer();
-            timer.Interval = 200;
-            timer.Tick += delegate
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != this.form);
-                if (box != null)
-                {
-                    timer.Stop();
-                    box.AcceptButton.PerformClick();
-                }
-            };
-            timer.Start();
+            this.AnswerNextBox(null);
             this.Click("buttonSaveDestExcelFile_Click");
             Assert.Equal("Excel文件写入 成功", this.Status);
 
             DataTable saved = ReadSheet(xls);
             Assert.Equal("中文", saved.Columns[3].ColumnName);
             Assert.Equal(new[] { "||i|I", "a|||A", "c|||C", "||n|N" }, saved.Rows.Cast<DataRow>().Select(row => string.Join("|", row.ItemArray)));
+
+            // 浏览 of a pack or a workbook that can't be read clears the earlier path, so no later save writes into it
+            this.Get<TextBox>("textBoxSrcLangFilePath").Text = pack;
+            this.Get<TextBox>("textBoxDestExcelFilePath").Text = xls;
+            this.AnswerNextBox(this.WriteText("repeat.xml", "<resources><string name=\"i\">1</string><string name=\"i\">2</string></resources>"));
+            this.Click("buttonGetSrcLangFilePath_Click");
+            Assert.Equal("！！！ 原始语言包读取异常", this.Status);
+            Assert.Equal("", this.Get<TextBox>("textBoxSrcLangFilePath").Text);
+            this.AnswerNextBox(this.WriteText("bad.xls", "不是表格"));
+            this.Click("buttonGetDestExcelPath_Click");
+            Assert.Equal("！！！打开目标excel文件失败3", this.Status);
+            Assert.Equal("", this.Get<TextBox>("textBoxDestExcelFilePath").Text);
         }
 
         [Fact]
         public void GenerateWritesBothPacksOfTheChosenColumnBesideTheWorkbook()
         {
             string xls = this.WriteSheet("语言.xls", new[] { "统一字段", "安卓字段", "ios字段", "中文" },
-                new[] { "c", null, null, "C" }, new[] { null, "a", null, "A" }, new[] { null, null, "i", "I" }, new[] { null, null, "blank", null });
+                new[] { "c", null, null, "C" }, new[] { null, "a", null, "A & <B>" }, new[] { null, null, "i", "Say \"hi\"; now" }, new[] { null, null, "blank", null });
             ComboBox columns = this.Get<ComboBox>("comboBoxDestLangColumnName");
             // 语言包Excel → 浏览 of the workbook
             this.Field("srcExcelDt").SetValue(this.form, ReadSheet(xls));
@@ -199,9 +228,9 @@ namespace App语言包处理工具.Tests
             string txt = Path.Combine(this.dir, "中文.txt");
             Assert.DoesNotContain("blank", File.ReadAllText(txt));
             Assert.Equal(2, this.Call("DealWithIOSLangSrcFile", txt));
-            Assert.Equal(new Dictionary<string, string> { { "c", "C" }, { "i", "I" } }, this.Get<Dictionary<string, string>>("srcLangDic"));
+            Assert.Equal(new Dictionary<string, string> { { "c", "C" }, { "i", "Say \\\"hi\\\"; now" } }, this.Get<Dictionary<string, string>>("srcLangDic"));
             Assert.Equal(2, this.Call("DealWithAndroidLangSrcFile", Path.Combine(this.dir, "中文.xml")));
-            Assert.Equal(new Dictionary<string, string> { { "c", "C" }, { "a", "A" } }, this.Get<Dictionary<string, string>>("srcLangDic"));
+            Assert.Equal(new Dictionary<string, string> { { "c", "C" }, { "a", "A & <B>" } }, this.Get<Dictionary<string, string>>("srcLangDic"));
 
             this.Get<TextBox>("textBoxSrcExelFilePath").Text = xls;
             columns.Items.Add("中文");
