@@ -281,7 +281,7 @@ namespace App语言包处理工具
                 return;
             }
             
-            int nedColumnIndex = 0;
+            int langColumnIndex = 0;
             int maxColCount = this.destExcelDt.Columns.Count;
             // There is no break, so if the name appears more than once the last matching column is
             // used.
@@ -289,16 +289,16 @@ namespace App语言包处理工具
             {
                 if (this.destExcelDt.Columns[m].ColumnName == this.textBoxLangName.Text)
                 {
-                    nedColumnIndex = m;
+                    langColumnIndex = m;
                 }
             }
             //没有对应的语言列，则新增一列
-            if (nedColumnIndex == 0)
+            if (langColumnIndex == 0)
             {
                 DataColumn dc = new DataColumn(this.textBoxLangName.Text, typeof(string));
                 this.destExcelDt.Columns.Add(dc);
                 // The new column is appended last, so its index equals the old column count.
-                nedColumnIndex = maxColCount; 
+                langColumnIndex = maxColCount; 
             }                
 
             for (int m = 0; m < this.destExcelDt.Rows.Count; m++)
@@ -334,7 +334,7 @@ namespace App语言包处理工具
                 
                 if (this.srcLangDic.ContainsKey(destSrcPlatform))
                 {
-                    this.destExcelDt.Rows[m][nedColumnIndex] = this.srcLangDic[destSrcPlatform];                    
+                    this.destExcelDt.Rows[m][langColumnIndex] = this.srcLangDic[destSrcPlatform];                    
                     this.srcLangDic.Remove(destSrcPlatform);
                 }
                 else if (this.srcLangDic.ContainsKey(destSrcAnotherPlatform))
@@ -345,11 +345,11 @@ namespace App语言包处理工具
                     // into 统一字段 and the platform cell is blanked. Example: an iOS file with key
                     // title matching 安卓字段 title leaves 统一字段 title and 安卓字段 empty.
                     this.destExcelDt.Rows[m][0] = destSrcAnotherPlatform;;//统一名称就是ios名称，安卓必须要选择项目
-                    this.destExcelDt.Rows[m][nedColumnIndex] = this.srcLangDic[destSrcAnotherPlatform];
+                    this.destExcelDt.Rows[m][langColumnIndex] = this.srcLangDic[destSrcAnotherPlatform];
                     this.srcLangDic.Remove(destSrcAnotherPlatform);
                 }else if (this.srcLangDic.ContainsKey(destSrcCommon))
                 {
-                     this.destExcelDt.Rows[m][nedColumnIndex] = this.srcLangDic[destSrcCommon];
+                     this.destExcelDt.Rows[m][langColumnIndex] = this.srcLangDic[destSrcCommon];
                      this.srcLangDic.Remove(destSrcCommon);
                 }
             }
@@ -359,7 +359,7 @@ namespace App语言包处理工具
             {
                 DataRow dr = this.destExcelDt.NewRow();
                 dr[(int)this.srcLangPlatform] = pair.Key;
-                dr[nedColumnIndex] = pair.Value;
+                dr[langColumnIndex] = pair.Value;
                 this.destExcelDt.Rows.Add(dr);
             }
 
@@ -480,35 +480,35 @@ namespace App语言包处理工具
             this.iosList.Clear();
             this.androidList.Clear();
             // SelectedIndex is -1 with no selection, giving 2, which the check below rejects.
-            int destPlatformIndex = 3 + comboBoxDestLangColumnName.SelectedIndex;
-            if (destPlatformIndex < 3)
+            int langColumnIndex = 3 + comboBoxDestLangColumnName.SelectedIndex;
+            if (langColumnIndex < 3)
             {
                 this.textBoxStatus.Text = "！！！请选择要生成语言包的列名";
                 return;
             }
             for(int m=0;m<this.srcExcelDt.Rows.Count;m++)
             {
-                string srcPlatform = "";
+                string iosKey = "";
                 try
                 {
                     // Column 2 is ios字段 and column 1 is 安卓字段, matching Platform's values.
-                    srcPlatform = (string)this.srcExcelDt.Rows[m][2];
+                    iosKey = (string)this.srcExcelDt.Rows[m][2];
                 }
                 catch
                 {
                 }
-                string destNormalPlatform = "";
+                string androidKey = "";
                 try
                 {
-                    destNormalPlatform = (string)this.srcExcelDt.Rows[m][1];
+                    androidKey = (string)this.srcExcelDt.Rows[m][1];
                 }
                 catch
                 {
                 }
-                string destCommonPlatform = "";
+                string commonKey = "";
                 try
                 {
-                    destCommonPlatform = (string)this.srcExcelDt.Rows[m][0];
+                    commonKey = (string)this.srcExcelDt.Rows[m][0];
                 }
                 catch
                 {
@@ -516,7 +516,7 @@ namespace App语言包处理工具
                 string value = "";
                 try
                 {
-                    value = (string)this.srcExcelDt.Rows[m][destPlatformIndex];
+                    value = (string)this.srcExcelDt.Rows[m][langColumnIndex];
                 }
                 catch
                 {
@@ -530,18 +530,18 @@ namespace App语言包处理工具
 
                 // A 统一字段 key goes to both files. A row that also has a platform key is written
                 // twice to that platform, once under each key, with the same text.
-                if (destCommonPlatform != "")
+                if (commonKey != "")
                 {
-                    this.iosList.Add(new LangItem(destCommonPlatform, value));
-                    this.androidList.Add(new LangItem(destCommonPlatform, value));
+                    this.iosList.Add(new LangItem(commonKey, value));
+                    this.androidList.Add(new LangItem(commonKey, value));
                 }
-                if (srcPlatform != "")
+                if (iosKey != "")
                 {
-                    this.iosList.Add(new LangItem(srcPlatform, value));
+                    this.iosList.Add(new LangItem(iosKey, value));
                 }
-                if (destNormalPlatform != "")
+                if (androidKey != "")
                 {
-                    this.androidList.Add(new LangItem(destNormalPlatform, value));
+                    this.androidList.Add(new LangItem(androidKey, value));
                 }
             
             }
