@@ -491,8 +491,7 @@ namespace App语言包处理工具
                 string iosKey = "";
                 try
                 {
-                    // Column 2 is ios字段 and column 1 is 安卓字段, matching Platform's values.
-                    iosKey = (string)this.srcExcelDt.Rows[m][2];
+                    iosKey = (string)this.srcExcelDt.Rows[m][(int)Platform.iOS];
                 }
                 catch
                 {
@@ -500,7 +499,7 @@ namespace App语言包处理工具
                 string androidKey = "";
                 try
                 {
-                    androidKey = (string)this.srcExcelDt.Rows[m][1];
+                    androidKey = (string)this.srcExcelDt.Rows[m][(int)Platform.Android];
                 }
                 catch
                 {
