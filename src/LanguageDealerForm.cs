@@ -55,7 +55,7 @@ namespace App语言包处理工具
                     lineCount = this.DealWithAndroidLangSrcFile(fileDialog.FileName);
                     // A file with no usable entries counts as a failure, so the path box is
                     // cleared and saving refuses to run.
-                    isSuccessed = lineCount == 0 ? false : true;
+                    isSuccessed = lineCount != 0;
                     this.srcLangPlatform = Platform.Android;
                     // The other platform's key column is tried as a second match when the file's
                     // own column has no hit.
@@ -64,7 +64,7 @@ namespace App语言包处理工具
                 else if (Path.GetExtension(fileDialog.FileName) == ".txt")
                 {
                     lineCount = this.DealWithIOSLangSrcFile(fileDialog.FileName);
-                    isSuccessed = lineCount == 0 ? false : true;
+                    isSuccessed = lineCount != 0;
                     this.srcLangPlatform = Platform.iOS; 
                     this.srcLangAnotherPlatform = Platform.Android;
                 }
@@ -146,7 +146,6 @@ namespace App语言包处理工具
             string lineString;
             try
             {
-                int lineCount =0;
                 strStreamReader = new StreamReader(filePath);
                 while ((lineString = strStreamReader.ReadLine()) != null)
                 {
@@ -181,7 +180,6 @@ namespace App语言包处理工具
                     {
                         this.srcLangDic[key] = value;
                     }
-                    lineCount++;
                 }
                 return  this.srcLangDic.Count;
             }
@@ -344,7 +342,7 @@ namespace App语言包处理工具
                     // A hit on the other platform's key means both platforms share it, so it moves
                     // into 统一字段 and the platform cell is blanked. Example: an iOS file with key
                     // title matching 安卓字段 title leaves 统一字段 title and 安卓字段 empty.
-                    this.destExcelDt.Rows[m][0] = destSrcAnotherPlatform;;//统一名称就是ios名称，安卓必须要选择项目
+                    this.destExcelDt.Rows[m][0] = destSrcAnotherPlatform;//统一名称就是ios名称，安卓必须要选择项目
                     this.destExcelDt.Rows[m][langColumnIndex] = this.srcLangDic[destSrcAnotherPlatform];
                     this.srcLangDic.Remove(destSrcAnotherPlatform);
                 }else if (this.srcLangDic.ContainsKey(destSrcCommon))
