@@ -11,7 +11,7 @@ using Xunit;
 namespace App语言包处理工具.Tests
 {
     /// <summary>
-    /// 通过LanguageDealerForm自己的方法和按钮事件测试各项功能；浏览按钮的文件对话框由测试设置的私有成员代替
+    /// 通过LanguageDealerForm自己的方法和按钮事件测试各项功能；浏览按钮的文件对话框由测试像用户一样回答，或由测试设置的私有成员代替
     /// </summary>
     public class LanguageDealerFormTests : IDisposable
     {
